@@ -1,0 +1,20 @@
+using UnityEngine;
+ 
+public class SelfDestroy : MonoBehaviour
+{
+	private float startTime;
+	public float dieAfter = 1f;
+ 
+	// Use this for initialization
+	void Start () {
+		startTime = Time.time;
+	}
+ 
+	// Update is called once per frame
+	void Update () {
+		// Destroyed just over one second after Start.
+		if ((Time.time - startTime) > 1) {
+			Destroy(gameObject);
+		}
+	}
+}
