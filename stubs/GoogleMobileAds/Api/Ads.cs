@@ -33,7 +33,6 @@ namespace GoogleMobileAds.Api {
 
 		internal AdView() {
 			client.Loaded += () => AdLoaded?.Invoke(this, EventArgs.Empty);
-			client.Opened += () => AdOpened?.Invoke(this, EventArgs.Empty);
 		}
 	}
 

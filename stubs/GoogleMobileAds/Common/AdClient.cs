@@ -8,7 +8,7 @@ namespace GoogleMobileAds.Common {
 		public string adUnitId;
 		public string kind;
 		public bool loaded, shown;
-		public event Action Loaded, Opened;
+		public event Action Loaded;
 
 		public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position) {
 			Hold(adUnitId, "banner " + adSize + " at " + position);
@@ -40,7 +40,6 @@ namespace GoogleMobileAds.Common {
 			if (!loaded) return;
 			shown = true;
 			Console.WriteLine("Ad: " + kind + " shown");
-			Opened?.Invoke();
 		}
 	}
 }

@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>Starts the example's program and gives it typed commands, as a user would.</summary>
+public sealed class Session : IDisposable {
+	public readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+	public bool running;
+
+	public static string[] ToIntro = { "wait 2.1", "tap Splash", "wait 0.5" };
+
+	/// <summary>Stores a value as the game does, before the program starts.</summary>
+	public void Store(string key, float value, bool asFloat = false) {
+		Player.Prefs(prefs);
+		if (asFloat) EncryptedPlayerPrefs.SetFloat(key, value);
+		else EncryptedPlayerPrefs.SetInt(key, (int)value);
+	}
+
+	/// <summary>A new start of the program on this session's prefs file; returns what it printed.</summary>
+	public string Start(params string[] commands) {
+		return Capture(() => {
+			Program.Start(1, prefs);
+			running = true;
+		}) + Do(commands);
+	}
+
+	public string Do(params string[] commands) {
+		return Capture(() => {
+			foreach (var command in commands) {
+				if (running) running = Program.Do(command);
+			}
+		});
+	}
+
+	static string Capture(Action action) {
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try {
+			action();
+		} finally {
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	public static string Text(string path) {
+		return Find(path).GetComponent<TextMesh>().text;
+	}
+
+	public static GameObject Find(string path) {
+		var parts = path.Split('/');
+		var go = GameObject.Find(parts[0]);
+		for (int i = 1; i < parts.Length; i++) go = go.transform.Find(parts[i]).gameObject;
+		return go;
+	}
+
+	public void Dispose() { File.Delete(prefs); }
+}
