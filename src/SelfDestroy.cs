@@ -12,8 +12,8 @@ public class SelfDestroy : MonoBehaviour
  
 	// Update is called once per frame
 	void Update () {
-		// Destroyed just over one second after Start.
-		if ((Time.time - startTime) > 1) {
+		// Destroyed just over dieAfter seconds after Start.
+		if ((Time.time - startTime) > dieAfter) {
 			Destroy(gameObject);
 		}
 	}

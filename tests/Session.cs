@@ -8,6 +8,27 @@ public sealed class Session : IDisposable {
 	public bool running;
 
 	public static string[] ToIntro = { "wait 2.1", "tap Splash", "wait 0.5" };
+	public static string[] ToPlay = { "wait 2.1", "tap Splash", "wait 0.5", "tap Play", "wait 0.5", "tap Level 0", "wait 0.6" };
+	public static string[] Load = { "wait 2.1", "tap Splash", "wait 0.5", "tap Load", "wait 0.6" };
+
+	/// <summary>A saved run of level 0 as GV.Save stores it, with the tutorial off.</summary>
+	public void StoreRun(float cash, float rate, float time, int good = 0, int bad = 0) {
+		Store("tutorial_on", 0);
+		Store("load_game", 1);
+		Store("level", 0);
+		Store("total_cash", cash, true);
+		Store("invest_rate", rate, true);
+		Store("curr_time", time, true);
+		Store("total_good_events", good);
+		Store("total_bad_events", bad);
+	}
+
+	/// <summary>Gives board tiles a colour, so that a chain can be dragged.</summary>
+	public static void Paint(int type, params int[] columnsAndRows) {
+		for (int i = 0; i < columnsAndRows.Length; i += 2) {
+			PlayController.tile[columnsAndRows[i], columnsAndRows[i + 1]].GetComponent<Tile>().type = type;
+		}
+	}
 
 	/// <summary>Stores a value as the game does, before the program starts.</summary>
 	public void Store(string key, float value, bool asFloat = false) {

@@ -85,7 +85,7 @@ namespace UnityEngine {
 
 	public sealed class GameObject : Object {
 		public string tag = "Untagged";
-		internal bool activeSelf = true;
+		public bool activeSelf { get; internal set; } = true;
 		internal bool inScene = true;
 		internal bool kept;
 		internal readonly List<Component> components = new List<Component>();
