@@ -74,6 +74,11 @@ public class SpecialEvent : MonoBehaviour {
 				GameObject newBlast = Instantiate (text_blast) as GameObject;
 				newBlast.GetComponent<TextMesh> ().text = txt;
 				GV.total_cash *= 1f + effect[eventID];
+				if (eventID < 3) {
+					GV.total_bad_events++;
+				} else {
+					GV.total_good_events++;
+				}
 				
 				// Saved straight away so quitting does not undo the effect.
 				GV.Save();
