@@ -47,14 +47,7 @@ public static class Program {
 				return !Player.quit;
 			case "tap":
 				var target = Find(rest);
-				if (target == null) return NotFound(rest);
-				Player.Point(target, Vector3.zero);
-				Player.Button(true);
-				Frame();
-				Player.Button(false);
-				Frame();
-				Player.Point(null, Vector3.zero);
-				return !Player.quit;
+				return target == null ? NotFound(rest) : Press(target);
 			case "drag":
 				return Drag(words);
 			case "swipe":
@@ -112,8 +105,12 @@ public static class Program {
 			if (item == null) return NotFound(string.Join(" ", words, i, words.Length - i));
 			items.Add(item);
 		}
-		if (items.Count == 0) return NotFound("");
-		for (int i = 0; i < items.Count; i++) {
+		return items.Count == 0 ? NotFound("") : Press(items.ToArray());
+	}
+
+	/// <summary>Button down on the first item, one frame over each next one with it held, then up.</summary>
+	static bool Press(params GameObject[] items) {
+		for (int i = 0; i < items.Length; i++) {
 			Player.Point(items[i], Vector3.zero);
 			Player.Button(true);
 			Frame();
