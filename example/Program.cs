@@ -83,7 +83,7 @@ public static class Program {
 	}
 
 	/// <summary>An object by name, or by a path Parent/Child, among the live active objects.</summary>
-	static GameObject Find(string name) {
+	public static GameObject Find(string name) {
 		var parts = name.Split('/');
 		var go = GameObject.Find(parts[0]);
 		for (int i = 1; go != null && i < parts.Length; i++) {

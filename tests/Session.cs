@@ -69,12 +69,7 @@ public sealed class Session : IDisposable {
 		return Find(path).GetComponent<TextMesh>().text;
 	}
 
-	public static GameObject Find(string path) {
-		var parts = path.Split('/');
-		var go = GameObject.Find(parts[0]);
-		for (int i = 1; i < parts.Length; i++) go = go.transform.Find(parts[i]).gameObject;
-		return go;
-	}
+	public static GameObject Find(string path) { return Program.Find(path); }
 
 	public void Dispose() { File.Delete(prefs); }
 }
