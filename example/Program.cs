@@ -6,7 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// Does the engine's part for a running game: builds the screens (see Scenes), runs frames of 1/30 s and
-/// takes the typed commands wait, tap, drag, swipe, key, show and quit.
+/// takes the typed commands wait, tap, drag, swipe, key, show, screen and quit.
 /// </summary>
 public static class Program {
 	const float Step = 1 / 30f;
@@ -67,6 +67,11 @@ public static class Program {
 				return !Player.quit;
 			case "show":
 				Console.Write(Show());
+				return true;
+			case "screen":
+				int width, height;
+				if (words.Length != 3 || !int.TryParse(words[1], out width) || !int.TryParse(words[2], out height)) break;
+				Player.ScreenSize(width, height);
 				return true;
 		}
 		Console.WriteLine("unknown command: " + line.Trim());
@@ -130,23 +135,28 @@ public static class Program {
 		return board[c, r] != null && board[c, r].activeInHierarchy ? board[c, r] : null;
 	}
 
-	/// <summary>What the screen shows: each live active object with a text or a sprite, and the board.</summary>
+	/// <summary>What the screen shows: each live active object in the camera's view with a text or a sprite, and the board.</summary>
 	public static string Show() {
 		var text = new StringBuilder();
 		text.Append("scene: " + Application.loadedLevelName + "\n");
 		var audio = GameObject.Find("Audio Manager (Persistent)");
 		var clip = audio == null ? null : audio.GetComponent<AudioSource>().clip;
 		text.Append("music: " + (clip == null ? "none" : clip.name) + (AudioListener.pause ? " paused" : "") + "\n");
-		text.Append("camera: " + Camera.main.transform.position.x.ToString("0.##", CultureInfo.InvariantCulture) + "\n");
+		var camera = Camera.main;
+		var view = camera.transform.position;
+		text.Append("camera: " + Number(view.x) + " size " + Number(camera.orthographicSize) + "\n");
 		foreach (var go in Player.Objects()) {
-			if (OnBoard(go.transform)) continue;
+			var at = go.transform.position;
+			if (OnBoard(go.transform) || Math.Abs(at.x - view.x) > camera.orthographicSize * Screen.width / Screen.height
+				|| Math.Abs(at.y - view.y) > camera.orthographicSize) continue;
 			var tm = go.GetComponent<TextMesh>();
 			var ren = go.GetComponent<SpriteRenderer>();
 			if (tm != null) {
 				text.Append(Path(go) + ": " + tm.text.Replace("\n", "\\n") + "\n");
 			} else if (ren != null) {
 				text.Append(Path(go) + ": [" + (ren.sprite == null ? "" : ren.sprite.name) + "]");
-				if (Math.Round(ren.color.a, 2) < 1) text.Append(" a=" + ren.color.a.ToString("0.##", CultureInfo.InvariantCulture));
+				float alpha = ren.color.a * ren.material.color.a;
+				if (Math.Round(alpha, 2) < 1) text.Append(" a=" + Number(alpha));
 				text.Append("\n");
 			}
 		}
@@ -169,6 +179,8 @@ public static class Program {
 		}
 		return text.ToString();
 	}
+
+	static string Number(float value) { return value.ToString("0.##", CultureInfo.InvariantCulture); }
 
 	static bool OnBoard(Transform t) {
 		for (; t != null; t = t.parent) {

@@ -8,8 +8,7 @@ public class MenuTests {
 		using (var s = new Session()) {
 			s.Start("wait 1", "tap Splash", "wait 1");
 			Assert.Contains("scene: Splash", s.Do("show"));
-			s.Do("tap Splash", "wait 0.2");
-			Assert.True(Session.Find("Splash").GetComponent<SpriteRenderer>().material.color.a < 1f);
+			Assert.Matches(new Regex(@"\nSplash: \[splash\] a=0\.\d+\n"), s.Do("tap Splash", "wait 0.1", "show"));
 			var shown = s.Do("wait 0.5", "show");
 			Assert.Contains("scene: Intro", shown);
 			Assert.Contains("music: main_theme", shown);
@@ -98,13 +97,16 @@ public class MenuTests {
 			Assert.Contains("Records Panel/Panel 0/Leader H0: Million Dollar Record", shown);
 			Assert.Contains("Records Panel/Panel 0/Leader H0/Detail: 01:02:05", shown);
 			Assert.Contains("Records Panel/Panel 0/Leader H1/Detail: No Record", shown);
+			Assert.DoesNotContain("Panel 1", shown);
+			shown = s.Do("tap Prev", "wait 0.5", "tap Next", "wait 0.5", "show");
+			Assert.Contains("Records Panel/Panel 1/Achieve H0: First Million", shown);
+			Assert.DoesNotContain("Panel 0", shown);
+			shown = s.Do("swipe left", "wait 0.5", "tap Next", "wait 0.5", "show");
 			Assert.Contains("Records Panel/Panel 2/Achieve H0: Billionaire Express", shown);
 			Assert.Contains("Records Panel/Panel 2/Achieve H0/Icon: [achievement]\n", shown);
 			Assert.Contains("Records Panel/Panel 2/Achieve H1/Icon: [achievement] a=0.25", shown);
-			s.Do("tap Prev", "wait 0.5", "tap Next", "wait 0.5", "tap Next", "wait 0.5", "tap Next", "wait 0.5");
-			Assert.Equal(-28.8f, Session.Find("Records Panel").transform.position.x, 3);
-			s.Do("swipe right", "wait 0.5");
-			Assert.Equal(-14.4f, Session.Find("Records Panel").transform.position.x, 3);
+			Assert.DoesNotContain("Panel 1", shown);
+			Assert.Contains("Records Panel/Panel 1/", s.Do("swipe right", "wait 0.5", "show"));
 		}
 	}
 
@@ -159,14 +161,11 @@ public class MenuTests {
 	[Fact]
 	public void CameraFitsTheScreenAtStartOnResizeAndAfterEachLoad() {
 		using (var s = new Session()) {
-			s.Start("wait 0.1");
-			Assert.Equal(9.6f, Camera.main.orthographicSize, 3);
-			Player.ScreenSize(1080, 2340);
-			s.Do("wait 0.1");
-			Assert.Equal(11.7f, Camera.main.orthographicSize, 3);
-			s.Do("wait 2", "tap Splash", "wait 0.5");
-			Assert.Equal("Intro", Application.loadedLevelName);
-			Assert.Equal(11.7f, Camera.main.orthographicSize, 3);
+			Assert.Contains("camera: 0 size 9.6\n", s.Start("wait 0.1", "show"));
+			Assert.Contains("camera: 0 size 11.7\n", s.Do("screen 1080 2340", "wait 0.1", "show"));
+			var shown = s.Do("wait 2", "tap Splash", "wait 0.5", "show");
+			Assert.Contains("scene: Intro", shown);
+			Assert.Contains("camera: 0 size 11.7\n", shown);
 		}
 	}
 }

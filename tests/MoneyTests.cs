@@ -25,11 +25,12 @@ public class MoneyTests {
 			Assert.Contains("Text Blast(Clone): Invested!", shown);
 			Assert.Contains("Invest Panel/Purchase/Level: Level 2", shown);
 			Assert.Contains("Invest Panel/Biz Option 0/progress: [progress 1]", shown);
-			Assert.Contains("Rate Bar/Text: $316/sec", shown);
 			Assert.Equal(150000f, GV.total_cash, 30f);
 			s.Do("wait 1");
 			Assert.Equal(150326f, GV.total_cash, 30f);
-			Assert.Contains("camera: 0", s.Do("tap Invest Exit", "wait 0.5", "show"));
+			shown = s.Do("tap Invest Exit", "wait 0.5", "show");
+			Assert.Contains("camera: 0", shown);
+			Assert.Contains("Rate Bar/Text: $316/sec", shown);
 		}
 	}
 
@@ -87,9 +88,8 @@ public class MoneyTests {
 			s.Store("invest_grade_4", 2);
 			s.Store("upgrade_grade_3", 4);
 			s.Start(Session.Load);
-			var shown = s.Do("show");
-			Assert.Contains("Invest Panel/Biz Option 4/progress: [progress 2]", shown);
-			Assert.Contains("Upgrade Panel/Upgrade 3/Level: LV 2-2", shown);
+			Assert.Contains("Invest Panel/Biz Option 4/progress: [progress 2]", s.Do("tap Invest", "wait 0.5", "show"));
+			Assert.Contains("Upgrade Panel/Upgrade 3/Level: LV 2-2", s.Do("tap Invest Exit", "wait 0.5", "tap Upgrades", "wait 0.5", "show"));
 			Assert.Equal(2, GV.invest_grade[4]);
 			Assert.Equal(4, GV.upgrade_grade[3]);
 			Assert.Equal(10000f, GV.tile_val[3]);
