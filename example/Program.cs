@@ -144,11 +144,11 @@ public static class Program {
 		text.Append("music: " + (clip == null ? "none" : clip.name) + (AudioListener.pause ? " paused" : "") + "\n");
 		var camera = Camera.main;
 		var view = camera.transform.position;
-		text.Append("camera: " + Number(view.x) + " size " + Number(camera.orthographicSize) + "\n");
+		float halfHeight = camera.orthographicSize, halfWidth = halfHeight * Screen.width / Screen.height;
+		text.Append("camera: " + Number(view.x) + " size " + Number(halfHeight) + "\n");
 		foreach (var go in Player.Objects()) {
 			var at = go.transform.position;
-			if (OnBoard(go.transform) || Math.Abs(at.x - view.x) > camera.orthographicSize * Screen.width / Screen.height
-				|| Math.Abs(at.y - view.y) > camera.orthographicSize) continue;
+			if (OnBoard(go.transform) || Math.Abs(at.x - view.x) > halfWidth || Math.Abs(at.y - view.y) > halfHeight) continue;
 			var tm = go.GetComponent<TextMesh>();
 			var ren = go.GetComponent<SpriteRenderer>();
 			if (tm != null) {
