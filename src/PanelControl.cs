@@ -38,7 +38,7 @@ public class PanelControl : MonoBehaviour
 		// to 12.2 and returns to 0.
 		var temp = finPosition;
 		finPosition = currentPosition;
-		currentPosition = new Vector3(temp.x+12.2f,temp.y,temp.z);
+		currentPosition = new Vector3(finPosition.x+12.2f,temp.y,temp.z);
 		transform.position = currentPosition;
 		yield return new WaitForSeconds(rate);
 		
@@ -62,7 +62,7 @@ public class PanelControl : MonoBehaviour
 		// Mirror of NextPage2: out to the right, then in from the left.
 		var temp = finPosition;
 		finPosition = currentPosition;
-		currentPosition = new Vector3(temp.x-12.2f,temp.y,temp.z);
+		currentPosition = new Vector3(finPosition.x-12.2f,temp.y,temp.z);
 		transform.position = currentPosition;
 		yield return new WaitForSeconds(rate);
 		

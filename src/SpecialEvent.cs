@@ -88,7 +88,8 @@ public class SpecialEvent : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Destroyed once it passes the opposite edge at y ±11.
+		// Destroyed once it passes the opposite edge at y ±11; a touched one is left to its explosion.
+		if(touched) return;
 		if(dir == 0) {
 			if(transform.position.y < -11) {
 				Destroy(gameObject);

@@ -7,7 +7,11 @@ public class Transition : MonoBehaviour {
 	public float transitionTime = 0.3f;
 	public string nextScene = "Intro";
 	
+	bool started;
+	
 	void OnMouseDown() {
+		if (started) return;
+		started = true;
 		StartCoroutine(transition());
 	}
 

@@ -49,12 +49,16 @@ public class MenuTests {
 			var shown = s.Do("tap Play", "wait 0.5", "show");
 			Assert.Contains("Level Panel/Level 0/State: [done]", shown);
 			Assert.Contains("Level Panel/Level 1/State: [unlocked]", shown);
-			shown = s.Do("swipe left", "wait 1", "tap Next", "wait 1", "show");
+			s.Do("swipe left", "wait 0.4");
+			Assert.True(Session.Find("Level Panel").transform.position.x > 1f);
+			shown = s.Do("wait 0.6", "tap Next", "wait 1", "show");
 			Assert.Contains("Level Panel/Level 0/State: [locked]", shown);
 			Assert.Contains("Level Panel/Level 1/State: [locked]", shown);
 			Assert.Equal(0f, Session.Find("Level Panel").transform.position.x, 3);
 			Assert.Contains("scene: Level", s.Do("tap Level 0", "wait 1", "show"));
-			shown = s.Do("tap Prev", "wait 1", "swipe right", "wait 1", "show");
+			s.Do("tap Prev", "wait 0.4");
+			Assert.True(Session.Find("Level Panel").transform.position.x < -1f);
+			shown = s.Do("wait 0.6", "swipe right", "wait 1", "show");
 			Assert.Contains("Level Panel/Level 1/State: [unlocked]", shown);
 			Assert.Contains("scene: DemoLanding", s.Do("tap Level 1", "wait 0.6", "show"));
 			s.Do("key escape", "tap Level 0", "wait 0.4");
