@@ -7,14 +7,14 @@ public class TimeFormat {
 	/// </summary>
 	public static string format(int time) {
 		int seconds = time%60;
-		int mimutes = time%3600/60;
+		int minutes = time%3600/60;
 		int hours = time/3600;
 		string padLeftS = seconds<10 ? "0" : string.Empty;
-		string padLeftM = mimutes<10 ? "0" : string.Empty;
+		string padLeftM = minutes<10 ? "0" : string.Empty;
 		string padLeftH = hours<10 ? "0" : string.Empty;
 		
 		// *"0"-padding
-		return (padLeftH+hours+":"+padLeftM+mimutes+":"+padLeftS+seconds);
+		return padLeftH+hours+":"+padLeftM+minutes+":"+padLeftS+seconds;
 		// hh:mm:ss
 	}
 }
