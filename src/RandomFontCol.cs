@@ -10,9 +10,9 @@ public class RandomFontCol : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float R = UnityEngine.Random.Range (0f, 1f);
-		float G = UnityEngine.Random.Range (0f, 1f);
-		float B = UnityEngine.Random.Range (0f, 1f);
+		float R = Random.Range (0f, 1f);
+		float G = Random.Range (0f, 1f);
+		float B = Random.Range (0f, 1f);
 		gameObject.GetComponent<TextMesh> ().color = new Color (R, G, B);
 	}
 }

@@ -26,7 +26,7 @@ public class SpecialEvent : MonoBehaviour {
 		if (type == 2) {
 			eventID = 6;
 		} else {
-			float R = UnityEngine.Random.Range (0f, 1f);
+			float R = Random.Range (0f, 1f);
 			// The chances are 50% for the smallest effect, 35% for the middle one and 15% for the
 			// largest; good events add 3 to the index.
 			if (R < 0.5) {
@@ -136,7 +136,7 @@ public class SpecialEvent : MonoBehaviour {
 			// i=20.
 			transform.localScale *= (1-(float)i/20);
 			// The light flashes to 1.75 and fades back to its previous level.
-			mainLight.intensity = Mathf.Lerp(max_I, curr_I, (float)i/20);;
+			mainLight.intensity = Mathf.Lerp(max_I, curr_I, (float)i/20);
 			yield return new WaitForSeconds(0.02f);
 		}
 		Destroy (gameObject);
