@@ -9,7 +9,7 @@ public class AchievePanelControl : PanelControl {
 	
 
 	private int curr_page;
-	private int last_page = (2);
+	private int last_page = 2;
 
 	private int num_leader;
 	private string[] leader_heading;
@@ -39,7 +39,7 @@ public class AchievePanelControl : PanelControl {
 
 		for(int i=0; i<num_leader; i++){
 			// A best time of -1 means no run has reached that amount yet.
-			if(GV.best_time[i] == (-1)){
+			if(GV.best_time[i] == -1){
 				leader_detail[i] = "No Record";
 			} else {
 				leader_detail[i] = TimeFormat.format( GV.best_time[i] );
@@ -82,7 +82,7 @@ public class AchievePanelControl : PanelControl {
 			if(GV.achieved[i]==0){
 				// Subtracting 0.75 from alpha dims icons of unearned achievements to a quarter of
 				// their opacity, assuming they start fully opaque.
-				panel.Find("Achieve H"+i).Find("Icon").GetComponent<SpriteRenderer>().color -= (new Color(0,0,0,0.75f));
+				panel.Find("Achieve H"+i).Find("Icon").GetComponent<SpriteRenderer>().color -= new Color(0,0,0,0.75f);
 			}
 		}
 		panel = this.transform.Find("Panel 2");
@@ -93,7 +93,7 @@ public class AchievePanelControl : PanelControl {
 			panel.Find("Achieve H"+i).GetComponent<TextMesh>().text = achieve_heading[real_index];
 			panel.Find("Achieve H"+i).Find("Detail").GetComponent<TextMesh>().text = achieve_detail[real_index];
 			if(GV.achieved[real_index]==0){
-				panel.Find("Achieve H"+i).Find("Icon").GetComponent<SpriteRenderer>().color -= (new Color(0,0,0,0.75f));
+				panel.Find("Achieve H"+i).Find("Icon").GetComponent<SpriteRenderer>().color -= new Color(0,0,0,0.75f);
 			}
 		}
 	}
