@@ -36,9 +36,8 @@ public class PanelControl : MonoBehaviour
  		
 		// Jumps from x-12.2 to x+12.2, then slides back to x. For example, 0 goes to -12.2, jumps
 		// to 12.2 and returns to 0.
-		var temp = finPosition;
 		finPosition = currentPosition;
-		currentPosition = new Vector3(finPosition.x+12.2f,temp.y,temp.z);
+		currentPosition = new Vector3(finPosition.x+12.2f,finPosition.y,finPosition.z);
 		transform.position = currentPosition;
 		yield return new WaitForSeconds(rate);
 		
@@ -60,9 +59,8 @@ public class PanelControl : MonoBehaviour
 		}
  
 		// Mirror of NextPage2: out to the right, then in from the left.
-		var temp = finPosition;
 		finPosition = currentPosition;
-		currentPosition = new Vector3(finPosition.x-12.2f,temp.y,temp.z);
+		currentPosition = new Vector3(finPosition.x-12.2f,finPosition.y,finPosition.z);
 		transform.position = currentPosition;
 		yield return new WaitForSeconds(rate);
 		
