@@ -125,7 +125,7 @@ public class UpgradeButton : MonoBehaviour {
 		}
 		detail.text=text;
 		// Bar fraction of upgrades bought, e.g. 6/24 = 0.25.
-		prog.localScale=new Vector2((float)grade/(float)total_grade,prog.localScale.y);
+		prog.localScale=new Vector2((float)grade/total_grade,prog.localScale.y);
 	}
 	
 	//クリックした時にボタンを左右に揺らす

@@ -23,7 +23,7 @@ public class ViewControl : MonoBehaviour
     void Start ()
     {
         localCamera = Camera.main;
-        gameAR = (float)game_H/(float)game_W;
+        gameAR = (float)game_H/game_W;
         change_camera_view();
     }
  
@@ -48,7 +48,7 @@ public class ViewControl : MonoBehaviour
     	prev_screen_H = Screen.height;
     	prev_screen_W = Screen.width;
     
-    	float screenAR = (float)Screen.height/(float)Screen.width;
+    	float screenAR = (float)Screen.height/Screen.width;
     	float screenH;
     	// On a taller screen the full width is kept. For example, 1080x2340 gives size 11.7;
     	// otherwise the height stays 1920 and the size is 9.6.
